@@ -5,7 +5,7 @@ namespace FreeDVDVideoBurner.Tests
 		[Xunit.Fact]
 		public void ResolverLoadsEngineFromResourcesAndAnswersNullForOthers()
 		{
-			a.EmbeddedAssemblyResolver.Initialize();
+			EmbeddedAssemblyResolver.Initialize();
 
 			System.Type engine = System.Type.GetType("NuMediaSoft.NMSDVDNet.DVDEngine, NMSDVDNet", true);
 			Xunit.Assert.Equal("NMSDVDNet", engine.Assembly.GetName().Name);

@@ -4,7 +4,7 @@ namespace FreeDVDVideoBurner
 	{
 		internal static int Main(string[] args)
 		{
-			a.EmbeddedAssemblyResolver.Initialize();
+			EmbeddedAssemblyResolver.Initialize();
 			return Program.Run(args);
 		}
 

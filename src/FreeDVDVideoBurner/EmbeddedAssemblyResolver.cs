@@ -1,4 +1,4 @@
-namespace a
+namespace FreeDVDVideoBurner
 {
     using System;
     using System.Collections;
