@@ -51,23 +51,23 @@ namespace FreeDVDVideoBurner
                     // first comma.
                     string resourceName = HNBMsDcag7Paudm5a0.m6DG6UFFJUcWhwoE1P.lELFS242Y(5104) + System.Convert.ToBase64String(md5.ComputeHash(bytesToHash));
 
-                    System.Reflection.Assembly xx = typeof(EmbeddedAssemblyResolver).Assembly;
-                    System.IO.Stream str = xx.GetManifestResourceStream(resourceName);
-                    if (null != str)
+                    System.Reflection.Assembly programAssembly = typeof(EmbeddedAssemblyResolver).Assembly;
+                    System.IO.Stream stream = programAssembly.GetManifestResourceStream(resourceName);
+                    if (null != stream)
                     {
                         try
                         {
-                            System.IO.BinaryReader ox = new System.IO.BinaryReader(str);
-                            ox.BaseStream.Position = 0;
-                            byte[] dox = new byte[str.Length];
-                            ox.Read(dox, 0, dox.Length);
-                            ox.Close();
+                            System.IO.BinaryReader reader = new System.IO.BinaryReader(stream);
+                            reader.BaseStream.Position = 0;
+                            byte[] assemblyBytes = new byte[stream.Length];
+                            reader.Read(assemblyBytes, 0, assemblyBytes.Length);
+                            reader.Close();
 
-                            System.Reflection.Assembly px = System.Reflection.Assembly.Load(dox);
+                            System.Reflection.Assembly assembly = System.Reflection.Assembly.Load(assemblyBytes);
                             // The cache key comes from the loaded assembly's own name, so if it
                             // differs from the requested short name, this request still returns
                             // null below.
-                            this.loadedAssemblies.Add(this.GetShortName(px.FullName.Trim()), px);
+                            this.loadedAssemblies.Add(this.GetShortName(assembly.FullName.Trim()), assembly);
                         }
                         catch { }
                     }
@@ -77,39 +77,39 @@ namespace FreeDVDVideoBurner
                 }
             }
 
-            string x = "";
-            string x2 = "";
-            System.Reflection.Assembly xsdf = null;
+            string name = "";
+            string shortName = "";
+            System.Reflection.Assembly result = null;
 
             try
             {
-                x = args.Name.Trim();
-                x2 = this.GetShortName(x);
+                name = args.Name.Trim();
+                shortName = this.GetShortName(name);
 
                 // Returns null when no matching resource was found or loading failed, which lets
                 // the runtime continue its normal failure handling.
-                if (null != this.loadedAssemblies[x2])
+                if (null != this.loadedAssemblies[shortName])
                 {
-                    xsdf = (System.Reflection.Assembly)this.loadedAssemblies[x2];
+                    result = (System.Reflection.Assembly)this.loadedAssemblies[shortName];
                 }
             }
             catch
             {
             }
 
-            return xsdf;
+            return result;
         }
 
-        private string GetShortName(string str)
+        private string GetShortName(string name)
         {
-            string r = str.Trim();
-            int x = r.IndexOf(',');
-            if (x >= 0)
+            string shortName = name.Trim();
+            int commaIndex = shortName.IndexOf(',');
+            if (commaIndex >= 0)
             {
-                r = r.Substring(0, x);
+                shortName = shortName.Substring(0, commaIndex);
             }
 
-            return r;
+            return shortName;
         }
     }
 }
