@@ -14,8 +14,7 @@ namespace FreeDVDVideoBurner
 
         public EmbeddedAssemblyResolver()
         {
-            System.AppDomain currentDomain = System.AppDomain.CurrentDomain;
-            currentDomain.AssemblyResolve += new System.ResolveEventHandler(this.OnAssemblyResolve);
+            System.AppDomain.CurrentDomain.AssemblyResolve += new System.ResolveEventHandler(this.OnAssemblyResolve);
         }
 
         internal static void Initialize()
@@ -44,8 +43,7 @@ namespace FreeDVDVideoBurner
                 {
                     System.Security.Cryptography.RSACryptoServiceProvider.UseMachineKeyStore = true;
                     System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
-                    System.Text.Encoding encoding = System.Text.Encoding.Unicode;
-                    byte[] bytesToHash = encoding.GetBytes(this.GetShortName(args.Name.Trim()));
+                    byte[] bytesToHash = System.Text.Encoding.Unicode.GetBytes(this.GetShortName(args.Name.Trim()));
                     // The resource name is a fixed prefix followed by the Base64 MD5 hash of the
                     // UTF-16 short assembly name, so a lookup depends only on the name before the
                     // first comma.
@@ -77,14 +75,12 @@ namespace FreeDVDVideoBurner
                 }
             }
 
-            string name = "";
             string shortName = "";
             System.Reflection.Assembly result = null;
 
             try
             {
-                name = args.Name.Trim();
-                shortName = this.GetShortName(name);
+                shortName = this.GetShortName(args.Name.Trim());
 
                 // Returns null when no matching resource was found or loading failed, which lets
                 // the runtime continue its normal failure handling.
